@@ -1,5 +1,4 @@
 using Moonlit;
-using Sysato.GraphQLServer.Abstractions;
 
 namespace Sysato.Module.Mp.GraphQL.Domain
 {

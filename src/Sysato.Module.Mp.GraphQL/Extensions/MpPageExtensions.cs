@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using GreenDonut;
-using Sysato.Module.Mp.GraphQL.Data;
 using Sysato.Module.Mp.GraphQL.DataLoaders;
 using Sysato.Module.Mp.GraphQL.Domain;
 using Sysato.Module.Mp.GraphQL.Dto;

@@ -53,7 +53,7 @@ namespace Sysato.Module.Mp.GraphQL.Extensions
                 {
                     var dto = new MpWidgetDto();
 
-                    dto.CopyFrom(w);
+                    dto.CopyFrom(w, true);
 
                     var widgetType= widgetTypes.FirstOrDefault(wt => wt.Name == w.Type)?? throw new MoonlitFaultException($"not found widget type #{w.Type} in page#{w.MpPageId}", null, null);
 

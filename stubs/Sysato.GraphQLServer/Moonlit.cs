@@ -6,10 +6,7 @@ namespace Moonlit
         public MoonlitFaultException(string message, string code, Exception innerException)
             : base(message, innerException)
         {
-            Code = code;
         }
-
-        public string Code { get; }
     }
 }
 

@@ -14,7 +14,7 @@ public class MpGraphQLModuleTests : IClassFixture<MpTestDatabase>
         _db = db;
     }
 
-    // The jobs: one test each.
+    // The fields the module serves.
 
     [Fact]
     public async Task PageGetByUrlAndByType_FindThePageOfThatApp()
@@ -98,7 +98,7 @@ public class MpGraphQLModuleTests : IClassFixture<MpTestDatabase>
         Assert.Equal("map", (await loader.LoadAsync(3)).Name);
     }
 
-    // The rules the jobs rest on.
+    // Errors, filters and paging.
 
     [Fact]
     public async Task PageWidgets_OfAMissingTypeFail()

@@ -43,8 +43,7 @@ namespace Sysato.Module.Mp.GraphQL.Extensions
                 IReadOnlyList<long> keys,
                 CancellationToken cancellationToken)
             {
-                var pageIds = keys.Select(x => (long?)x).ToList();
-                var widgets = _repository.GetLoaderQuery<MpPageWidget>(q => q.Where(x => pageIds.Contains(x.MpPageId))
+                var widgets = _repository.GetLoaderQuery<MpPageWidget>(q => q.Where(x => keys.Contains(x.MpPageId))
                     .ToList());
                 var widgetTypeNames = widgets.Select(x=>x.Type).ToList();
                 var widgetTypes = _repository.GetLoaderQuery<MpWidgetType>(q =>

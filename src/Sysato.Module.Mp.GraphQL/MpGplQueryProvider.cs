@@ -20,8 +20,7 @@ namespace Sysato.Module.Mp.GraphQL
 
         public IQueryable<TEntity> GetQuery<TEntity>() where TEntity : class
         {
-            var queryable = _dbContextReadonly.Set<TEntity>().AsQueryable();
-            return queryable.AsNoTracking();
+            return _dbContextReadonly.Set<TEntity>().AsNoTracking();
         }
 
         /// <summary>
@@ -34,9 +33,7 @@ namespace Sysato.Module.Mp.GraphQL
         public IList<TEntity> GetLoaderQuery<TEntity>(Func<IQueryable<TEntity>, IList<TEntity>> fn) where TEntity : class
         {
             using var q = _dbContextFactory.CreateDbContext();
-            var queryable = q.Set<TEntity>().AsQueryable();
-            var result = fn(queryable.AsNoTracking());
-            return result;
+            return fn(q.Set<TEntity>().AsNoTracking());
         }
     }
 }

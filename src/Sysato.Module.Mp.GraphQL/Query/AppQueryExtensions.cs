@@ -16,14 +16,12 @@ namespace Sysato.Module.Mp.GraphQL.Query
 
         public async Task<MpPage> MpPageGetByUrl([Parent] AppQuery appQuery , long? appId ,string url,[Service] IMpGplQueryProvider query)
         {
-            var res = query.GetQuery<MpPage>().FirstOrDefault(x=>x.MpAppId == appId && x.Url == url);
-            return res;
+            return query.GetQuery<MpPage>().FirstOrDefault(x=>x.MpAppId == appId && x.Url == url);
         }
         
         public async Task<MpPage> MpPageGetByType([Parent] AppQuery appQuery , long? appId ,string type,[Service] IMpGplQueryProvider query)
         {
-            var res = query.GetQuery<MpPage>().FirstOrDefault(x=>x.MpAppId == appId && x.Type == type);
-            return res;
+            return query.GetQuery<MpPage>().FirstOrDefault(x=>x.MpAppId == appId && x.Type == type);
         }
         
         

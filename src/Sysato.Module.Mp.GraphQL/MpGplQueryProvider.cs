@@ -32,8 +32,8 @@ namespace Sysato.Module.Mp.GraphQL
         /// <returns></returns>
         public IList<TEntity> GetLoaderQuery<TEntity>(Func<IQueryable<TEntity>, IList<TEntity>> fn) where TEntity : class
         {
-            using var q = _dbContextFactory.CreateDbContext();
-            return fn(q.Set<TEntity>().AsNoTracking());
+            using var dbContext = _dbContextFactory.CreateDbContext();
+            return fn(dbContext.Set<TEntity>().AsNoTracking());
         }
     }
 }
